@@ -1,0 +1,6 @@
+namespace SAP.VE.FileTransfer
+{
+    public enum DownloadTaskGroupStatus
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace SAP.VE.FileTransfer
+{
+    public interface IDownloadTask
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace SAP.VE.FileTransfer
+{
+    public interface IDownloadTaskError
+    {
+        string Description { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SAP.VE.FileTransfer
+{
+    public interface IHttpDownloadTaskError : IDownloadTaskError
+    {
+        int Code { get; }
+    }
+}
