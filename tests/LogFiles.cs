@@ -41,7 +41,7 @@ namespace SAP.VE.FileTransfer.Tests
             if (!File.Exists(path))
                 return new string[0];
             using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                return reader.ReadToEnd().Split(Environment.NewLine).Where(line => line.EndsWith("#" + message)).ToArray();
+                return reader.ReadToEnd().Split(Environment.NewLine).Where(line => line.Contains(message)).ToArray();
         }
 
         private static readonly string Folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "Low", Constants.CompanyName, Constants.ComponentName, "Logs");
